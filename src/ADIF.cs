@@ -498,7 +498,7 @@ namespace ZalleDor
 
             try
             {
-                string[] FileLines = FileFunctions.ReadAsciiFile(filePath, true);
+                List<string> FileLines = FileFunctions.ReadAsciiFile(filePath, true);
 
                 foreach (string l in FileLines)
                 {

@@ -1,0 +1,22 @@
+using System.IO;
+
+namespace ZalleDor
+{
+    public static class ApplicationPath
+    {
+        public static bool FileExists(string path)
+        {
+            return File.Exists(path);
+        }
+
+        public static void DeleteFile(string path)
+        {
+            File.Delete(path);
+        }
+
+        public static bool DirectoryExists(string path)
+        {
+            return Directory.Exists(path);
+        }
+    }
+}

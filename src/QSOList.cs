@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace ZalleDor
+{
+    public class QSOList
+    {
+        static public List<VariablesQSORecord> QSOlist = new List<VariablesQSORecord>();
+    }
+}
