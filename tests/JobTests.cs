@@ -71,6 +71,7 @@ namespace ZalleDor.Tests
             string rover = "";
             using (TcpClient client = new TcpClient("localhost", N3FJPTCP.Port))
             {
+                client.ReceiveTimeout = 5000;
                 NetworkStream stream = client.GetStream();
                 for (int i = 0; i < 50 && !stream.DataAvailable; i++)
                 {
