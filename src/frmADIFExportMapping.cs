@@ -42,7 +42,6 @@ namespace ZalleDor
             ADIF.DIGtoUserDefinedValue = txtDIGtoUserDefinedValue.Text;
             ADIF.CommentsFromForm = txtComments.Text;
             ADIF.PowerFromForm = txtPower.Text;
-            Close();
         }
     }
 }
