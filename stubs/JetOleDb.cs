@@ -42,7 +42,7 @@ namespace System.Data.OleDb
         }
     }
 
-    public class OleDbCommand : IDisposable
+    public class OleDbCommand
     {
         readonly SqliteCommand Sqlite = new SqliteCommand();
 
@@ -74,11 +74,6 @@ namespace System.Data.OleDb
         public int ExecuteNonQuery()
         {
             return Sqlite.ExecuteNonQuery();
-        }
-
-        public void Dispose()
-        {
-            Sqlite.Dispose();
         }
     }
 
