@@ -25,7 +25,7 @@ namespace ZalleDor
                         VariablesWatchListRecords watchlist = new VariablesWatchListRecords();
                         List<string> inputFields = StringFunctions.ParseCommaDelimitedData(line);
                         watchlist.Call = inputFields[0];
-                        watchlist.Description = inputFields[1];
+                        watchlist.Description = inputFields.Count > 1 ? inputFields[1] : "";
                         WatchListRecords.WatchlistRecords.Add(watchlist);
 
                     }

@@ -174,15 +174,17 @@ namespace ZalleDor.Tests
         [Fact]
         public void WatchListGivesTheDescriptionOfAListedCall()
         {
-            string acLog = MainWorker.userPathSettings.Replace(Constants.Directory, "ACLog");
+            string acLog = Path.Combine(TestLog.Folder, "ACLog");
             Directory.CreateDirectory(acLog);
-            File.WriteAllText(Path.Combine(acLog, "WatchList.txt"), "W7ABC,Old friend\r\nN7QQ,\"Rover, portable\"\r\n");
+            File.WriteAllText(Path.Combine(acLog, "WatchList.txt"), "W7ABC,Old friend\r\nK7ONLY\r\n\r\nN7QQ,\"Rover, portable\"\r\n");
 
-            WatchList.OpenWatchListFile();
+            // A line it cannot read puts up an error box; the wait keeps that from hanging the test.
+            Assert.True(System.Threading.Tasks.Task.Run(() => WatchList.OpenWatchListFile()).Wait(10000));
 
             Assert.Equal("Rover, portable", WatchList.SearchWatchList("N7QQ"));
             Assert.Equal("Old friend", WatchList.SearchWatchList("W7ABC"));
             Assert.Equal("", WatchList.SearchWatchList("K1ABC"));
+            Assert.True(WatchList.SearchWatchListBool("K7ONLY"));
         }
     }
 }
