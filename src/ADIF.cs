@@ -502,9 +502,7 @@ namespace ZalleDor
 
                 foreach (string l in FileLines)
                 {
-                    List<string> f = new List<string>();
-
-                    f = StringFunctions.ParseCommaDelimitedData(l);
+                    List<string> f = StringFunctions.ParseCommaDelimitedData(l);
 
                     ADIFCountryName[ADIFCounter] = f[0];
                     ADIFCountryNumber[ADIFCounter] = f[1];
