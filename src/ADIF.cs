@@ -54,9 +54,9 @@ namespace ZalleDor
             ADIFData += "Log exported on: " + DateTime.Now.ToString() + "\r\n";
 
             AddField("LOG_PGM", "FENVIDEX's 7QP QSO Party Contest Log");
-            AddField("LOG_VER", Constants.ProgramVersion.ToString());
+            AddField("LOG_VER", Constants.ProgramVersion);
             AddField("PROGRAMID", "FENVIDEX's 7QP QSO Party Contest Log");
-            AddField("PROGRAMVERSION", Constants.ProgramVersion.ToString());
+            AddField("PROGRAMVERSION", Constants.ProgramVersion);
 
             ADIFData += "<EOH>" + "\r\n\r\n";
 
@@ -232,7 +232,7 @@ namespace ZalleDor
             {
                 try
                 {
-                    sw.Write(data.ToString());
+                    sw.Write(data);
                     sw.Close();
                 }
                 catch (Exception ex)
