@@ -16,7 +16,7 @@ namespace ZalleDor
 
         static string ConnectionString(string path)
         {
-            return @"Provider=Microsoft.Jet.OLEDB.4.0; " + @"Ole DB Services=-4; " + @"Data Source=" + path;
+            return "Provider=Microsoft.Jet.OLEDB.4.0; Ole DB Services=-4; Data Source=" + path;
         }
 
         public static void CreateNewAccessDatabase(string path)
