@@ -9,7 +9,7 @@ using Xunit;
 
 namespace ZalleDor.Tests
 {
-    public class JobTests
+    public class ContestLogTests
     {
         [Fact]
         public void AdifImportCompletesEachRecordAndWritesItToTheLogFile()
